@@ -4,6 +4,135 @@ namespace ZenneRa {
     using System.Runtime.InteropServices;
     
     /// <summary>
+    /// Dispatch-only interface of the native decoder: calls go by DispId, so each member carries
+    /// the DispId, the parameter attributes and the SpecialName of its twin in RxDecoderClass. The
+    /// native IID is not in these sources; this Guid is a new one, not the type library's.
+    /// </summary>
+    [ComImport()]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [Guid("395355C3-E787-4881-A976-928A4C984D84")]
+    public interface IRxDecoder {
+        
+        [DispId(1)]
+        void Initialize();
+        
+        [DispId(2)]
+        void Decode();
+        
+        [DispId(16)]
+        void GetEventProperties(ref int pVal, ref double songPosition, ref int track, ref int key, ref int Length, ref int usage, ref float detVolume);
+        
+        [DispId(18)]
+        void EnableEvents(int useIt, int track, double startPosition, double endPosition);
+        
+        [DispId(32)]
+        void SetTControl(ZenneRa.TControl c);
+        
+        [DispId(34)]
+        void GetNext(ZenneRa.Event ev);
+        
+        [DispId(36)]
+        void GetEvent(ref ZenneRa.Event ev);
+        
+        [DispId(37)]
+        [SpecialName]
+        IntPtr get_EventBuffer();
+        
+        [DispId(37)]
+        [SpecialName]
+        void set_EventBuffer([In] ref ZenneRa.Event pVal);
+        
+        [DispId(38)]
+        void GetNumEvents(ref int num);
+        
+        [DispId(39)]
+        [SpecialName]
+        IntPtr get_EventBufferD();
+        
+        [DispId(39)]
+        [SpecialName]
+        void set_EventBufferD([In] ref double pVal);
+        
+        [DispId(40)]
+        void SetDetVolumeLimit(int track, int key, float val);
+        
+        [DispId(41)]
+        void SetVolume(int track, int key, float val);
+        
+        [DispId(42)]
+        void DecodeSegmentS();
+        
+        [DispId(43)]
+        void SetPlayback(double start, int loop, double loopStart, double loopEnd);
+        
+        [DispId(44)]
+        void GetAnaPar(ref ZenneRa.AnaPar ap);
+        
+        [DispId(49)]
+        void ReadTransferEvents([MarshalAs(UnmanagedType.BStr)] string fileName);
+        
+        [DispId(50)]
+        void DetailAnalysis(int trackID, double startPosition, double endPosition, int timing, int activePos);
+        
+        [DispId(51)]
+        void SaveRoxFile([MarshalAs(UnmanagedType.BStr)] string fileName, int modus);
+        
+        [DispId(52)]
+        void SetupProcess(int trackID);
+        
+        [DispId(53)]
+        void AttachNode(int trackID, int Type, int layer, int Node, int @out, ref int NodeID);
+        
+        [DispId(54)]
+        void SetNodeProperty(int NodeID, int propID, double val);
+        
+        [DispId(55)]
+        void ConnectNodes(int NIDfrom, int NIDto);
+        
+        [DispId(56)]
+        void DeleteProcess(int trackID);
+        
+        [DispId(20)]
+        void SelectAllEvents(int useIt);
+        
+        [DispId(21)]
+        void CreateWaveFile(double startPosition, double endPosition);
+        
+        [DispId(23)]
+        void SelectFromPosition(double songPosition, ref int IsValid);
+        
+        [DispId(26)]
+        void Reset(int mode);
+        
+        [DispId(27)]
+        void GetExtEventProperties(ref float detVolume);
+        
+        [DispId(28)]
+        void SetAnaPar(ZenneRa.AnaPar ap);
+        
+        [DispId(29)]
+        [SpecialName]
+        IntPtr get_OutBuffer();
+        
+        [DispId(29)]
+        [SpecialName]
+        void set_OutBuffer([In] ref short pVal);
+        
+        [DispId(30)]
+        void DecodeSegment();
+    }
+    
+    /// <summary>
+    /// Coclass interface: <c>new RxDecoder()</c> creates an RxDecoderClass, which carries both the
+    /// decoder's calls and its events.
+    /// </summary>
+    [ComImport()]
+    [Guid("395355C3-E787-4881-A976-928A4C984D84")]
+    [CoClass(typeof(RxDecoderClass))]
+    public interface RxDecoder : IRxDecoder, _IRxDecoderEvents_Event {
+    }
+    
+    /// <summary>
     /// Runtime-created wrapper for the native decoder class identified by this Guid. No method here
     /// has a managed body: each call is forwarded to the COM object. The event source list must end
     /// in a double null character, because the attribute parses it as null-separated interface
@@ -176,6 +305,14 @@ namespace ZenneRa {
         [DispId(30)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void DecodeSegment();
+        
+        public virtual extern event _IRxDecoderEvents_UpdateEventsEventHandler UpdateEvents;
+        
+        public virtual extern event _IRxDecoderEvents_DecProgressEventHandler DecProgress;
+        
+        public virtual extern event _IRxDecoderEvents_WaveReadyEventHandler WaveReady;
+        
+        public virtual extern event _IRxDecoderEvents_SegmentReadyEventHandler SegmentReady;
     }
     
     /// <summary>
@@ -220,6 +357,41 @@ namespace ZenneRa {
         
         [MarshalAs(UnmanagedType.R4)]
         public float Pbf;
+    }
+    
+    /// <summary>
+    /// One detected note event, as GetEvent, GetNext and EventBuffer pass it. The fields are the
+    /// values that GetEventProperties returns for one event, in the same order and with the same
+    /// types.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack=4)]
+    public struct Event {
+        
+        [MarshalAs(UnmanagedType.R8)]
+        public double songPosition;
+        
+        [MarshalAs(UnmanagedType.I4)]
+        public int track;
+        
+        [MarshalAs(UnmanagedType.I4)]
+        public int key;
+        
+        [MarshalAs(UnmanagedType.I4)]
+        public int Length;
+        
+        [MarshalAs(UnmanagedType.I4)]
+        public int usage;
+        
+        [MarshalAs(UnmanagedType.R4)]
+        public float detVolume;
+    }
+    
+    /// <summary>
+    /// Analysis parameters for GetAnaPar and SetAnaPar. Nothing in these sources names its fields:
+    /// they come from the native type library.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack=4)]
+    public struct AnaPar {
     }
     
     /// <summary>
@@ -270,22 +442,36 @@ namespace ZenneRa {
     
     /// <summary>
     /// One delegate per callback, with parameter lists matching _IRxDecoderEvents exactly. The
-    /// event interface implemented by RxDecoderClass uses them to hook managed handlers. Hidden and
-    /// not COM-visible, so they are not exported back to COM.
+    /// event interface implemented by RxDecoderClass uses them to hook managed handlers. Not
+    /// COM-visible, so they are not exported back to COM.
     /// </summary>
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _IRxDecoderEvents_UpdateEventsEventHandler([In()] int layer, double startPosition, double endPosition);
     
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _IRxDecoderEvents_DecProgressEventHandler([In()] float Secs, float Length, int Status);
     
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _IRxDecoderEvents_WaveReadyEventHandler([In()] double startPosition, double endPosition);
     
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _IRxDecoderEvents_SegmentReadyEventHandler([In()] double startPosition, double endPosition);
+    
+    /// <summary>
+    /// The decoder's callbacks as .NET events. The runtime hands each add and remove to the
+    /// provider that ComEventInterface names, which connects to the native event source.
+    /// </summary>
+    [ComEventInterface(typeof(_IRxDecoderEvents), typeof(_IRxDecoderEvents_EventProvider))]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
+    public interface _IRxDecoderEvents_Event {
+        
+        event _IRxDecoderEvents_UpdateEventsEventHandler UpdateEvents;
+        
+        event _IRxDecoderEvents_DecProgressEventHandler DecProgress;
+        
+        event _IRxDecoderEvents_WaveReadyEventHandler WaveReady;
+        
+        event _IRxDecoderEvents_SegmentReadyEventHandler SegmentReady;
+    }
 }

@@ -362,6 +362,36 @@ namespace ZenneRa
         }
         
         /// <summary>
+        /// Unadvises every sink and releases the connection point, which returns the provider to
+        /// the state that Init's comment describes. It also runs on the finalizer thread, so it
+        /// throws nothing.
+        /// </summary>
+        ~_IRxDecoderEvents_EventProvider()
+        {
+            System.Threading.Monitor.Enter(this);
+            try
+            {
+                if ((this.m_ConnectionPoint != null))
+                {
+                    foreach (_IRxDecoderEvents_SinkHelper sinkHelper in this.m_aEventSinkHelpers)
+                    {
+                        this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+            catch (System.Exception)
+            {
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        
+        /// <summary>
         /// Chances to dispose all the managed and un-managed objects.
         /// </summary>
         public void Dispose()
