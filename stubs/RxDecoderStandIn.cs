@@ -93,7 +93,7 @@ namespace ZenneRa {
         /// <summary>
         /// Keeps the advised sinks by cookie.
         /// </summary>
-        public class ConnectionPoint : UCOMIConnectionPoint {
+        private class ConnectionPoint : UCOMIConnectionPoint {
             
             internal readonly Dictionary<int, _IRxDecoderEvents> sinks = new Dictionary<int, _IRxDecoderEvents>();
             
