@@ -353,7 +353,7 @@ namespace ZenneRa
             System.Runtime.InteropServices.UCOMIConnectionPoint tempConnectionPoint = null;
             // Identifies the outgoing event interface whose connection point is requested from the
             // container.
-            System.Guid iid = new System.Guid(new byte[] { 11, 29, 37, 14, 206, 136, 117, 79, 142, 0, 82, 124, 252, 14, 15, 74 });
+            System.Guid iid = typeof(_IRxDecoderEvents).GUID;
             this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out tempConnectionPoint);
             // The connection point and the sink list are created together and nulled together, so
             // code that sees one non-null can rely on the other.
