@@ -51,12 +51,10 @@ namespace ZenneRa
                     this.Init();
                 }
                 _IRxDecoderEvents_SinkHelper sinkHelper = new _IRxDecoderEvents_SinkHelper();
-                int cookieInt = 0;
                 // Every handler gets its own sink and its own Advise cookie, so each add costs one
                 // round trip to the component. If Advise throws, the sink is never stored and the
                 // list is unchanged.
-                this.m_ConnectionPoint.Advise(sinkHelper, out cookieInt);
-                sinkHelper.m_dwCookie = cookieInt;
+                this.m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 // The delegate is set after Advise returns; the sink carries no handler until this
                 // line runs.
                 sinkHelper.m_SegmentReadyDelegate = del;
@@ -146,9 +144,7 @@ namespace ZenneRa
                     this.Init();
                 }
                 _IRxDecoderEvents_SinkHelper sinkHelper = new _IRxDecoderEvents_SinkHelper();
-                int cookieInt = 0;
-                this.m_ConnectionPoint.Advise(sinkHelper, out cookieInt);
-                sinkHelper.m_dwCookie = cookieInt;
+                this.m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_WaveReadyDelegate = del;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -217,9 +213,7 @@ namespace ZenneRa
                     this.Init();
                 }
                 _IRxDecoderEvents_SinkHelper sinkHelper = new _IRxDecoderEvents_SinkHelper();
-                int cookieInt = 0;
-                this.m_ConnectionPoint.Advise(sinkHelper, out cookieInt);
-                sinkHelper.m_dwCookie = cookieInt;
+                this.m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_DecProgressDelegate = del;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -288,9 +282,7 @@ namespace ZenneRa
                     this.Init();
                 }
                 _IRxDecoderEvents_SinkHelper sinkHelper = new _IRxDecoderEvents_SinkHelper();
-                int cookieInt = 0;
-                this.m_ConnectionPoint.Advise(sinkHelper, out cookieInt);
-                sinkHelper.m_dwCookie = cookieInt;
+                this.m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_UpdateEventsDelegate = del;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -350,14 +342,12 @@ namespace ZenneRa
         /// </summary>
         private void Init()
         {
-            System.Runtime.InteropServices.UCOMIConnectionPoint tempConnectionPoint = null;
             // Identifies the outgoing event interface whose connection point is requested from the
             // container.
             System.Guid iid = typeof(_IRxDecoderEvents).GUID;
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out tempConnectionPoint);
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out this.m_ConnectionPoint);
             // The connection point and the sink list are created together and nulled together, so
             // code that sees one non-null can rely on the other.
-            this.m_ConnectionPoint = tempConnectionPoint;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
